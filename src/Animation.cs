@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace SatAMGame
 {
     /// <summary>
-    /// _gameLoopCounter is static, so every Animation shares one delay counter. A Next call on any
-    /// animation advances it, and ResetCounter on any one resets it for all.
+    /// Each Animation keeps its own delay counter, so characters animated at the same time do not
+    /// advance or reset each other's.
     /// </summary>
     class Animation
     {
@@ -78,6 +78,6 @@ namespace SatAMGame
         }
 
         //This is the game loop's counter ...
-        static int _gameLoopCounter = 0;
+        int _gameLoopCounter = 0;
     }
 }

@@ -339,8 +339,10 @@ namespace SatAMGame
             else if(Keyboard.GetState().IsKeyUp(Keys.Space) && SecondaryState == SonicState.Charging)
             {
                      // Releasing Space before the charge completes cancels it: the current
-                     // animation is rewound and Sonic returns to Idle.
+                     // animation is rewound, the charge count starts again from 0 and Sonic
+                     // returns to Idle.
                      CurrentAnimation.ResetAnimation();
+                     ResetCounter();
                      CurrentState = PlayerState.Idle;
                      SecondaryState = SonicState.None;
             }
@@ -460,7 +462,7 @@ namespace SatAMGame
             for(int i = 0; i < 5; i++)
             {
                 // The 200,200,255 tint gives the copies a blue cast.
-                Color _color = new Color(200, 200, 255, (byte)(255 - (i * 50)));
+                Color _color = new Color((byte)200, (byte)200, (byte)255, (byte)(255 - (i * 50)));
 
                  // Facing Left draws flipped and trails to the right, and facing Right trails to
                  // the left. Direction.None draws no trail.

@@ -1,0 +1,14 @@
+namespace SatAMGame
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the game.
+        /// </summary>
+        static void Main()
+        {
+            using (Game1 game = new Game1())
+                game.Run();
+        }
+    }
+}
