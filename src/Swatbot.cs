@@ -62,8 +62,9 @@ namespace SatAMGame
             // gets no error.
             try
             {
-                // The string is read as a file path or URL, not as XML text.
-                XmlTextReader reader = new XmlTextReader(script);
+                // The string is read as a file path or URL, not as XML text. The reader closes the
+                // file when the try block is left, whether or not the read succeeds.
+                using XmlTextReader reader = new XmlTextReader(script);
                 // With no resolver, external DTDs and entities are not fetched.
                 reader.XmlResolver = null;
 
