@@ -11,8 +11,8 @@ namespace SatAMGame
     /// </summary>
     class Sonic : SatAMGame.Player
     {
-        //The Base Width and HEIGHT of ALL Sonic Animations
         private const int _timeToCharge = 35;
+        //The Base Width and HEIGHT of ALL Sonic Animations
         /// <summary>
         /// Set on every Sonic frame and used directly as the trail rectangle size in Render, so
         /// trail copies are stretched to 115 by 180.
